@@ -1,0 +1,6 @@
+namespace IS.GTNExpert.Platform.BLL.Param
+{
+    public class OkatoParamValidate : BaseParamValidate
+    {
+    }
+}
