@@ -1,0 +1,7 @@
+namespace IS.GTNExpert.Platform.BLL
+{
+    public interface IGetOption
+    {
+        string GetOptionString(long id);
+    }
+}

@@ -1,0 +1,7 @@
+namespace IS.GTNExpert.Platform.DAL.Common.Helper
+{
+    public enum SummaryType
+    {
+        Sum
+    }
+}

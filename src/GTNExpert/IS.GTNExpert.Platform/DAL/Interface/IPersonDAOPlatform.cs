@@ -1,0 +1,7 @@
+namespace IS.GTNExpert.Platform.DAL.Interface
+{
+    public interface IPersonDAOPlatform
+    {
+        long GetNumber(long personId);
+    }
+}
